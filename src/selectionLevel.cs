@@ -24,7 +24,7 @@ public class selectionLevel : MonoBehaviour
 	public static int currentlvl;
 	public static int currentlvl2;
 	/// <summary>
-	/// The open and close methods index this from 0 to 6, so it needs at least seven entries.
+	/// The open and close methods index this from 0 to 5, so it needs at least six entries.
 	/// </summary>
 	public GameObject[] modes;
 	void Start()
@@ -144,21 +144,21 @@ public class selectionLevel : MonoBehaviour
 	}
 	public void backmode()
 	{
-		modes [1].SetActive (false);
+		modes [0].SetActive (false);
 		if (PlayerPrefs.GetInt("removeads")==0)
 		{
 		}
 	}
 	public void backmode1()
 	{
-		modes [2].SetActive (false);
+		modes [1].SetActive (false);
 		if (PlayerPrefs.GetInt("removeads")==0)
 		{
 		}
 	}
 	public void backmode2()
 	{
-		modes [3].SetActive (false);
+		modes [2].SetActive (false);
 		if (PlayerPrefs.GetInt("removeads")==0)
 		{
 		}
@@ -169,11 +169,11 @@ public class selectionLevel : MonoBehaviour
 		if (PlayerPrefs.GetInt("removeads")==0)
 		{
 		}
-		modes [4].SetActive (false);
+		modes [3].SetActive (false);
 	}
 	public void backmode4()
 	{
-		modes [5].SetActive (false);
+		modes [4].SetActive (false);
 		if (PlayerPrefs.GetInt("removeads")==0)
 		{
 		}
@@ -184,7 +184,7 @@ public class selectionLevel : MonoBehaviour
 		if (PlayerPrefs.GetInt("removeads")==0)
 		{
 		}
-		modes [6].SetActive (false);
+		modes [5].SetActive (false);
 	}
 	// Update is called once per frame
 	
