@@ -15,10 +15,10 @@ PlayerPrefs.Save();
 
 public static class Scene
 {
-    static readonly Dictionary<string, Component> parts = new Dictionary<string, Component>();
+    static readonly Dictionary<string, object> parts = new Dictionary<string, object>();
     static FPSPlayer player;
 
-    public static T Get<T>(string name) { return (T)(object)parts[name]; }
+    public static T Get<T>(string name) { return (T)parts[name]; }
 
     public static void Build(string typewriterText)
     {
@@ -77,7 +77,10 @@ public static class Scene
         typewriter.fullText = typewriterText;
     }
 
-    /// <summary>One command: a button, a key press, a slider drag, zoom held or let go, or time passing.</summary>
+    /// <summary>
+    /// One command: a button wired to a method of a script or object, a key press, a slider drag, zoom held or let
+    /// go, or time passing.
+    /// </summary>
     public static void Run(string command)
     {
         var word = command.Split(' ', StringSplitOptions.RemoveEmptyEntries);
@@ -98,8 +101,9 @@ public static class Scene
                 while (Time.time < end) Engine.Frame();
                 return;
             default:
-                var script = parts[word[0]];
-                script.GetType().GetMethod(word[1]).Invoke(script, word.Skip(2).Select(n => (object)int.Parse(n)).ToArray());
+                var target = parts[word[0]];
+                var method = target.GetType().GetMethod(word[1]);
+                method.Invoke(target, method.GetParameters().Select((p, i) => Convert.ChangeType(word[i + 2], p.ParameterType)).ToArray());
                 break;
         }
         Engine.Frame();
@@ -116,6 +120,7 @@ public static class Scene
     {
         var gameObject = new GameObject(name);
         gameObject.SetActive(shown);
+        parts[name] = gameObject;
         return gameObject;
     }
 

@@ -94,10 +94,7 @@ public class JobTests
     [Fact]
     public void NoClosesQuitMenu()
     {
-        Start();
-        Menu.main.SetActive(false);
-        Menu.quitmenu.SetActive(true);
-        Scene.Run("mainmenu no");
+        Start("main SetActive false", "quitmenu SetActive true", "mainmenu no");
         Assert.True(Menu.main.activeSelf);
         Assert.False(Menu.quitmenu.activeSelf);
     }
