@@ -60,9 +60,11 @@ public static class Scene
 
         player = Add<FPSPlayer>("player");
         player.PlayerWeaponsComponent = player.gameObject.AddComponent<PlayerWeapons>();
-        player.PlayerWeaponsComponent.weaponOrder = new[] { Add<WeaponBehavior>("pistol").gameObject, Add<WeaponBehavior>("rifle").gameObject };
-        Get<WeaponBehavior>("pistol").zoomFOV = 40;
-        Get<WeaponBehavior>("rifle").zoomFOV = 30;
+        var pistol = Add<WeaponBehavior>("pistol");
+        var rifle = Add<WeaponBehavior>("rifle");
+        pistol.zoomFOV = 40;
+        rifle.zoomFOV = 30;
+        player.PlayerWeaponsComponent.weaponOrder = new[] { pistol.gameObject, rifle.gameObject };
         player.PlayerWeaponsComponent.currentWeapon = 1;
         var zoom = Add<Zoomhold>("Zoomhold");
         zoom.fps = player;
