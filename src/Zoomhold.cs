@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -9,6 +10,8 @@ public class Zoomhold : MonoBehaviour
 
     public float sliderCurrentValue;
     public float slidernextvale;
+    // Each weapon's zoomFOV from before the slider first wrote it; the slider's range stays on it.
+    Dictionary<int, float> firstZoomFOV = new Dictionary<int, float>();
     // Start is called before the first frame update
     void Start()
     {
@@ -22,8 +25,9 @@ public class Zoomhold : MonoBehaviour
         var ss = fps.PlayerWeaponsComponent.weaponOrder[fps.PlayerWeaponsComponent.currentWeapon].GetComponent<WeaponBehavior>().zoomFOV;
 
         Debug.Log(ss);
+        if (firstZoomFOV.TryGetValue(fps.PlayerWeaponsComponent.currentWeapon, out var first)) ss = first; else firstZoomFOV[fps.PlayerWeaponsComponent.currentWeapon] = ss;
         sliderVAlues.maxValue = ss;
-        // The range is zoomFOV - 10 to zoomFOV, so 30 gives 20..30. Setting the bounds clamps the
+        // The range is the weapon's first zoomFOV - 10 to it, so 30 gives 20..30. Setting the bounds clamps the
         // slider's value into that range before it is written back.
         sliderVAlues.minValue = ss - 10;
         fps.PlayerWeaponsComponent.weaponOrder[fps.PlayerWeaponsComponent.currentWeapon].GetComponent<WeaponBehavior>().zoomFOV = sliderVAlues.value;
@@ -37,10 +41,9 @@ public class Zoomhold : MonoBehaviour
             var ss = fps.PlayerWeaponsComponent.weaponOrder[fps.PlayerWeaponsComponent.currentWeapon].GetComponent<WeaponBehavior>().zoomFOV;
 
             Debug.Log(ss);
+            if (firstZoomFOV.TryGetValue(fps.PlayerWeaponsComponent.currentWeapon, out var first)) ss = first; else firstZoomFOV[fps.PlayerWeaponsComponent.currentWeapon] = ss;
             sliderVAlues.maxValue = ss;
             sliderVAlues.minValue = ss - 10;
-            // Writing the value back moves the next frame's range, so a value of 25 turns 20..30
-            // into 15..25.
             fps.PlayerWeaponsComponent.weaponOrder[fps.PlayerWeaponsComponent.currentWeapon].GetComponent<WeaponBehavior>().zoomFOV = sliderVAlues.value;
 
 

@@ -219,7 +219,9 @@ public class JobTests
         Assert.Equal(25, Scene.Get<WeaponBehavior>("rifle").zoomFOV);
         Scene.Run("zoom on");
         var slider = Scene.Get<Zoomhold>("Zoomhold").sliderVAlues;
-        Assert.Equal((15, 25), (slider.minValue, slider.maxValue));
+        Assert.Equal((20, 30), (slider.minValue, slider.maxValue));
+        Scene.Run("slider Zoomhold 28");
+        Assert.Equal(28, Scene.Get<WeaponBehavior>("rifle").zoomFOV);
         Assert.Equal(40, Scene.Get<WeaponBehavior>("pistol").zoomFOV);
     }
 
@@ -228,6 +230,9 @@ public class JobTests
     {
         Start("slider Zoomhold 21", "Zoomhold A");
         Assert.Equal(21, Scene.Get<WeaponBehavior>("rifle").zoomFOV);
+        Scene.Run("slider Zoomhold 29");
+        Scene.Run("Zoomhold A");
+        Assert.Equal(29, Scene.Get<WeaponBehavior>("rifle").zoomFOV);
     }
 
     [Fact]
