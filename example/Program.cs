@@ -70,9 +70,9 @@ public static class Scene
         zoom.fps = player;
         zoom.sliderVAlues = Add<Slider>("zoomSlider");
         zoom.SliderObject = zoom.sliderVAlues.gameObject;
-        zoom.sliderVAlues.maxValue = 30;
-        zoom.sliderVAlues.minValue = 20;
-        zoom.sliderVAlues.value = 30;
+        zoom.sliderVAlues.maxValue = rifle.zoomFOV;
+        zoom.sliderVAlues.minValue = rifle.zoomFOV - 10;
+        zoom.sliderVAlues.value = rifle.zoomFOV;
 
         var typewriter = Add<TypeWriterEffect>("TypeWriterEffect");
         typewriter.gameObject.AddComponent<Text>();
