@@ -7,7 +7,7 @@ public class mainmenu : MonoBehaviour {
 	public GameObject levelsel, quitmenu, main;
 	public Sprite LevelLock;
 	public GameObject img,skipButton;
-	float a;
+	float sliderValue;
 	public Slider slider;
 	public float screenWidth = 1280;
 	public float screenHeight = 800;
@@ -16,16 +16,16 @@ public class mainmenu : MonoBehaviour {
 	void Start () {
 		Android_Unity_Ads.ChaPing_Id = 1002;
 		Android_Unity_Ads.ChaPingShow ();
-		a = 0;
+		sliderValue = 0;
 		// Invoke runs on scaled time, so a time scale left at zero would keep the skip button
 		// hidden.
 		Time.timeScale = 1.0f;
 		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 
 		// GetInt returns 0 for a missing key, so this runs only until FirstTime is stored.
-		if (PlayerPrefs.GetInt ("FirstTime") == (0)) { 
+		if (PlayerPrefs.GetInt ("FirstTime") == 0) { 
 			print ("sdfdkkkkkkkk");
-			PlayerPrefs.SetInt ("FirstTime",(1));
+			PlayerPrefs.SetInt ("FirstTime",1);
 			// Skip button appears ten seconds after start.
 			Invoke ("skipbtn", 10f);
 		
@@ -33,9 +33,9 @@ public class mainmenu : MonoBehaviour {
 			
 	}
 	public void sliderValues(){
-		a =  slider.GetComponent<Slider> ().value;
+		sliderValue =  slider.GetComponent<Slider> ().value;
 
-		print ("valuess"+a);
+		print ("valuess"+sliderValue);
 
 	}
 
