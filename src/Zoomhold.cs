@@ -22,14 +22,14 @@ public class Zoomhold : MonoBehaviour
     /// Same steps as Update, but they run regardless of zoom.
     /// </summary>
     public void A() {
-        var ss = fps.PlayerWeaponsComponent.weaponOrder[fps.PlayerWeaponsComponent.currentWeapon].GetComponent<WeaponBehavior>().zoomFOV;
+        var zoomFOV = fps.PlayerWeaponsComponent.weaponOrder[fps.PlayerWeaponsComponent.currentWeapon].GetComponent<WeaponBehavior>().zoomFOV;
 
-        Debug.Log(ss);
-        if (firstZoomFOV.TryGetValue(fps.PlayerWeaponsComponent.currentWeapon, out var first)) ss = first; else firstZoomFOV[fps.PlayerWeaponsComponent.currentWeapon] = ss;
-        sliderVAlues.maxValue = ss;
+        Debug.Log(zoomFOV);
+        if (firstZoomFOV.TryGetValue(fps.PlayerWeaponsComponent.currentWeapon, out var first)) zoomFOV = first; else firstZoomFOV[fps.PlayerWeaponsComponent.currentWeapon] = zoomFOV;
+        sliderVAlues.maxValue = zoomFOV;
         // The range is the weapon's first zoomFOV - 10 to it, so 30 gives 20..30. Setting the bounds clamps the
         // slider's value into that range before it is written back.
-        sliderVAlues.minValue = ss - 10;
+        sliderVAlues.minValue = zoomFOV - 10;
         fps.PlayerWeaponsComponent.weaponOrder[fps.PlayerWeaponsComponent.currentWeapon].GetComponent<WeaponBehavior>().zoomFOV = sliderVAlues.value;
 
 
@@ -38,12 +38,12 @@ public class Zoomhold : MonoBehaviour
     {
         if (fps.zoomed)
         {
-            var ss = fps.PlayerWeaponsComponent.weaponOrder[fps.PlayerWeaponsComponent.currentWeapon].GetComponent<WeaponBehavior>().zoomFOV;
+            var zoomFOV = fps.PlayerWeaponsComponent.weaponOrder[fps.PlayerWeaponsComponent.currentWeapon].GetComponent<WeaponBehavior>().zoomFOV;
 
-            Debug.Log(ss);
-            if (firstZoomFOV.TryGetValue(fps.PlayerWeaponsComponent.currentWeapon, out var first)) ss = first; else firstZoomFOV[fps.PlayerWeaponsComponent.currentWeapon] = ss;
-            sliderVAlues.maxValue = ss;
-            sliderVAlues.minValue = ss - 10;
+            Debug.Log(zoomFOV);
+            if (firstZoomFOV.TryGetValue(fps.PlayerWeaponsComponent.currentWeapon, out var first)) zoomFOV = first; else firstZoomFOV[fps.PlayerWeaponsComponent.currentWeapon] = zoomFOV;
+            sliderVAlues.maxValue = zoomFOV;
+            sliderVAlues.minValue = zoomFOV - 10;
             fps.PlayerWeaponsComponent.weaponOrder[fps.PlayerWeaponsComponent.currentWeapon].GetComponent<WeaponBehavior>().zoomFOV = sliderVAlues.value;
 
 
