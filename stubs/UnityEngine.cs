@@ -71,12 +71,9 @@ namespace UnityEngine
     {
         internal static readonly List<GameObject> objects = new List<GameObject>();
         static readonly List<(float due, Action run)> scheduled = new List<(float due, Action run)>();
-        static readonly HashSet<KeyCode> pressed = new HashSet<KeyCode>();
 
         public static void Frame()
         {
-            Input.down.UnionWith(pressed);
-            pressed.Clear();
             foreach (var script in objects.Where(o => o.activeSelf).SelectMany(o => o.components).OfType<MonoBehaviour>().ToList())
             {
                 if (!script.started)
@@ -94,14 +91,14 @@ namespace UnityEngine
         }
 
         /// <summary>A key pressed between frames reads as down during the next frame only.</summary>
-        public static void PressKey(KeyCode key) { pressed.Add(key); }
+        public static void PressKey(KeyCode key) { Input.down.Add(key); }
 
         /// <summary>A clean engine: no objects, prefs, time, keys or scene left over.</summary>
         public static void Reset()
         {
             objects.Clear();
             scheduled.Clear();
-            pressed.Clear();
+            Input.down.Clear();
             Time.time = 0;
             Time.timeScale = 1;
             PlayerPrefs.DeleteAll();
